@@ -1124,5 +1124,29 @@ namespace DvmCvsViewer
         private void logGraph_ZoomEvent( ZedGraph.ZedGraphControl sender, ZedGraph.ZoomState oldState, ZedGraph.ZoomState newState )
         {
         }
+
+        /// <summary>
+        /// The tooltip of a point: an error marker's text, or the alias, time and value.
+        /// </summary>
+        private string logGraph_PointValueEvent( ZedGraph.ZedGraphControl sender, ZedGraph.GraphPane pane, ZedGraph.CurveItem curve, int iPt )
+        {
+            ZedGraph.PointPair point = curve[ iPt ];
+
+            if ( point.Tag is string )
+                return (string)point.Tag;
+
+            string value;
+            if ( pane.YAxis.Type == ZedGraph.AxisType.Text )
+            {
+                // addGraph stores text-axis points as label index + 1.
+                value = pane.YAxis.Scale.TextLabels[ (int)point.Y - 1 ];
+            }
+            else
+            {
+                value = point.Y.ToString();
+            }
+
+            return curve.Label.Text + ", " + new ZedGraph.XDate(point.X).ToString() + ": " + value;
+        }
     }
 }
