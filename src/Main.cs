@@ -117,7 +117,7 @@ namespace DvmCvsViewer
 
                     graphPane.XAxis.Type = ZedGraph.AxisType.Date;
                     graphPane.XAxis.Scale.FormatAuto = false;
-                    graphPane.XAxis.Scale.Format = "hh:mm:ss\nyyyy-MM-dd";
+                    graphPane.XAxis.Scale.Format = "HH:mm:ss\nyyyy-MM-dd";
 
                     // Stays null for linear axes; getValue receives it either way.
                     List<string> yAxisText = null;
@@ -298,7 +298,7 @@ namespace DvmCvsViewer
                                     if ( startPointList.Contains(k) )
                                     {
                                         //Add a linebreak
-                                        if ( valuesList[curValuesList].Count > 0 )
+                                        if ( valuesList[curValuesList] == null )
                                         {
                                             startPointList.Remove(k);
                                             valuesList[curValuesList] = new ArrayList();
@@ -476,7 +476,7 @@ namespace DvmCvsViewer
             int arraySavedLineIndex = 0;
             try
             {
-                List<string> yAxisText = rfLogs.getYAxisText(this.tmp_ErrorGraphIndex);
+                List<string> yAxisText = rfLogs.getYAxisText(this.tmp_ErrorGraphColumn + 2);
 
                 RfLog log = rfLogs.getLog(this.tmp_ErrorGraphIndex);
 
