@@ -59,7 +59,7 @@ namespace DvmCvsViewer
 							b = p;
 							break;
 						case 2:
-							r = q;
+							r = p;
 							g = val;
 							b = t;
 							break;
