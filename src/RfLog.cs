@@ -176,7 +176,7 @@ namespace DvmCvsViewer
                         }
 
                         /* clean < and > */
-                        for (int j = 6; j <= 12; j++)
+                        for (int j = 7; j <= 12; j++)
                         { /* fix -- only conversion of column 7,8,9,10,11,12 foreseen! */
                             // An empty field throws in Substring, and the row goes to _noValues.
                             // Only the first character is tested, so "<<1" keeps one '<' and
@@ -906,6 +906,7 @@ namespace DvmCvsViewer
                 case "DVB-S": _standard = DVB_STANDARD.DVB_STANDARD_DVBS; break;
                 case "DVB-S2": _standard = DVB_STANDARD.DVB_STANDARD_DVBS2; break;
                 case "DVB-C": _standard = DVB_STANDARD.DVB_STANDARD_DVBC; break;
+                case "IP": _standard = DVB_STANDARD.DVB_STANDARD_IP; break;
                 case "Undefined": _standard = DVB_STANDARD.DVB_STANDARD_UNDEF; break;
                 default: throw new Exception("Could not identify a standard");
             }
