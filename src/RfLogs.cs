@@ -193,8 +193,8 @@ namespace DvmCvsViewer
 			else
 			{
 				// A first log without values takes the headers and the standard of the incoming
-				// log, so the standard check below compares against real data.
-				if (((RfLog)_logs[0]).Values == null)
+				// log, once, so the standard check below compares later logs against real data.
+				if (((RfLog)_logs[0]).Values == null && ((RfLog)_logs[0]).getStandard() == "Undefined")
 				{
 					_logs.Add(rfLog);
 					_headers = rfLog.Header;
@@ -215,8 +215,9 @@ namespace DvmCvsViewer
 							_logs.Add(rfLog);
 							this._mixedLogs = true;
 							// Column 13 now holds the Viterbi BER for DVB-S2 rows and LDPC-related
-							// values, so the shared header is renamed; this edits the array
-							// obtained from the first log's Header.
+							// values, so the shared header is renamed on a copy of the DVB-S2 log's
+							// header, whose columns the mixed set follows.
+							_headers = (string[])(rfLog.getStandard() == "DVB-S2" ? rfLog.Header : _headers).Clone();
 							_headers[13] = "BER Before Viterbi/LDPC";
 						}
 						else

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace DvmCvsViewer.Tests
@@ -41,18 +42,29 @@ namespace DvmCvsViewer.Tests
             Assert.Equal(2, logs.Length);
             Assert.Same(next.Header, logs.Headers);
             Assert.Equal(standard, logs.getStandard());
+
+            Assert.Throws<Exception>(() => logs.addLog(dvbc("Locked")));
+            Assert.Equal(2, logs.Length);
+            Assert.Same(next.Header, logs.Headers);
         }
 
-        [Fact]
-        public void DvbSBesideDvbS2IsMixed()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DvbSBesideDvbS2IsMixed( bool dvbSFirst )
         {
             RfLogs logs = new RfLogs();
-            logs.addLog(RfLogTests.read(RfLogTests.S2Header, "2026-03-07;14:00:00;Locked;8PSK;on;2/3;normal;63.5;11.0;8.5;10.5;1.0E-4;1.0E-8;0"));
-            logs.addLog(RfLogTests.read(RfLogTests.SHeader, "2026-03-07;14:00:00;Locked;QPSK;off;3/4;normal;62.5;12.0;9.5;11.0;1.0E-4;0"));
+            RfLog s2 = RfLogTests.read(RfLogTests.S2Header, "2026-03-07;14:00:00;Locked;8PSK;on;2/3;normal;63.5;11.0;8.5;10.5;1.0E-4;1.0E-8;0");
+            RfLog s = RfLogTests.read(RfLogTests.SHeader, "2026-03-07;14:00:00;Locked;QPSK;off;3/4;normal;62.5;12.0;9.5;11.0;1.0E-4;0");
+            logs.addLog(dvbSFirst ? s : s2);
+            logs.addLog(dvbSFirst ? s2 : s);
 
             Assert.True(logs.MixedLogs);
             Assert.Equal("DVB-S/DVB-S2", logs.getStandard());
+            Assert.Equal(RfLogTests.S2Header.Split(';').Take(13), logs.Headers.Take(13));
             Assert.Equal("BER Before Viterbi/LDPC", logs.Headers[ 13 ]);
+            Assert.Equal(RfLogTests.S2Header.Split(';'), s2.Header);
+            Assert.Equal(RfLogTests.SHeader.Split(';'), s.Header);
         }
 
         [Fact]
