@@ -504,21 +504,22 @@ namespace DvmCvsViewer
 
                     DateSystem date = new DateSystem();
 
-                    // Same mixed-log rule as addGraph: DVB-S logs are skipped for column 14 and
-                    // read one column further for later columns (+3 instead of +2).
+                    // Same mixed-log rule as addGraph on the header index (list position + 2):
+                    // DVB-S logs are skipped for column 14 and read one column earlier for later
+                    // columns (+1 instead of +2).
                     if ( (!rfLogs.MixedLogs ||
-                        this.tmp_ErrorGraphColumn != 14 ||
+                        this.tmp_ErrorGraphColumn + 2 != 14 ||
                         log.getStandard() != "DVB-S") )
                     {
                         int tmp;
 
                         if ( rfLogs.MixedLogs &&
-                            this.tmp_ErrorGraphColumn > 14 &&
+                            this.tmp_ErrorGraphColumn + 2 > 14 &&
                             log.getStandard() == "DVB-S" )
                         {
                             yValue = log.getValueByDate(
                                 date.getErrorDate(logValues[ this.tmp_ErrorGraphIndex ][ i ][ 2 ]),
-                                this.tmp_ErrorGraphColumn + 3,
+                                this.tmp_ErrorGraphColumn + 1,
                                 arraySavedLineIndex,
                                 yAxisText,
                                 out tmp,
@@ -728,6 +729,8 @@ namespace DvmCvsViewer
                         MessageBox.Show("No alias selected.");
 
                         this.aliasNames = null;
+                        // Nothing is left to update.
+                        this.updateToolStripMenuItem.Enabled = false;
                     }
                 }
             }
@@ -850,10 +853,10 @@ namespace DvmCvsViewer
                             tmp_rfLog.setValues(filesystem.getRfValues(filenames));
                         }
 
-                        tmp_rfLogs.addLog(tmp_rfLog);
-
-
                         tmp_logValues[ i ] = filesystem.getLogValues(errorfiles);
+
+                        // Added once its error logs are read, so a failed alias leaves no log.
+                        tmp_rfLogs.addLog(tmp_rfLog);
 
                         tmp_dataGrid[ i ] = new DataGridView();
                         tmp_dataGrid[ i ].Name = "dataGrid";
@@ -965,7 +968,7 @@ namespace DvmCvsViewer
             // name given in thread_loadValues.
             DataGridView datagrid = (DataGridView)this.tabControl.TabPages[ scrollIndex + 1 ].Controls.Find("dataGrid", true)[ 0 ];
 
-            String[] emptystring = new String[logValues[ scrollIndex ][ 0 ].Length];
+            String[] emptystring = new String[datagrid.ColumnCount];
 
             datagrid.SuspendLayout();
 

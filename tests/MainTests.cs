@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -28,10 +29,14 @@ namespace DvmCvsViewer.Tests
             return this.main;
         }
 
+        private ToolStripItem menuItem( string menu, string item )
+        {
+            return ( (ToolStripMenuItem)this.main.MainMenuStrip.Items[ menu ] ).DropDownItems[ item ];
+        }
+
         private void click( string menu, string item )
         {
-            ToolStripMenuItem top = (ToolStripMenuItem)this.main.MainMenuStrip.Items[ menu ];
-            top.DropDownItems[ item ].PerformClick();
+            this.menuItem(menu, item).PerformClick();
             Application.DoEvents();
         }
 
@@ -76,6 +81,19 @@ namespace DvmCvsViewer.Tests
             Assert.Equal(TestFiles.DvbcHeader.Split(';').Skip(2), this.find<ListBox>("lsbColumn").Items.Cast<string>());
             Assert.Equal(new[] { "A_1", "A_2" }, this.pane("Carrier").CurveList.Select(c => c.Label.Text));
             Assert.Equal(new[] { "A_1", "A_2" }, this.find<CheckedListBox>("aliasListBox").Items.Cast<string>());
+        }
+
+        [Fact]
+        public void AliasWhoseErrorLogCannotBeReadIsLeftOut()
+        {
+            string folder = TestFiles.TwoAliases();
+            // The receiver still holds A_1's error log open for itself.
+            using ( new FileStream(Path.Combine(folder, "Log_A_1[2026-03-07 14-00][1].csv"), FileMode.Open, FileAccess.ReadWrite, FileShare.None) )
+                this.start(folder, "A", "1", "2");
+
+            Assert.Equal(new[] { "Could not load the following alias names:\r\n- A_1\r\n" }, this.dialogs.Messages);
+            Assert.Equal(new[] { "Time", "A_2" }, this.tabs());
+            Assert.Equal(new[] { "A_2" }, this.pane("Carrier").CurveList.Select(c => c.Label.Text));
         }
 
         [Fact]
@@ -157,11 +175,32 @@ namespace DvmCvsViewer.Tests
             this.click("fileToolStripMenuItem", "loadToolStripMenuItem");
             Assert.Equal(new[] { "A_2" }, checkedAgain);
             Assert.Equal(new[] { "Time" }, this.tabs());
+            Assert.False(this.menuItem("fileToolStripMenuItem", "updateToolStripMenuItem").Enabled);
 
             this.click("fileToolStripMenuItem", "loadToolStripMenuItem");
             Assert.True(this.dialogs.Done);
             Assert.Empty(offered);
             Assert.Equal(new[] { "No alias selected.", "Could not load the files." }, this.dialogs.Messages);
+        }
+
+        [Fact]
+        public void ErrorLogTabsScrollTheirEntries()
+        {
+            this.start(TestFiles.TwoAliases(), "A", "1", "2");
+            TabControl tabControl = this.find<TabControl>("tabControl");
+            MethodInfo onScroll = typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            foreach ( TabPage page in tabControl.TabPages.Cast<TabPage>().Skip(1) )
+            {
+                VScrollBar bar = page.Controls.OfType<VScrollBar>().Single();
+                bar.Value = Math.Min(1, bar.Maximum);
+                onScroll.Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.SmallIncrement, bar.Value) });
+            }
+
+            Assert.Empty(this.dialogs.Messages);
+            DataGridView a1 = tabControl.TabPages[ 1 ].Controls.OfType<DataGridView>().Single();
+            Assert.Equal(new object[] { "2", "3", null }, Enumerable.Range(0, 3).Select(r => a1.Rows[ r ].Cells[ 0 ].Value));
+            Assert.Null(tabControl.TabPages[ 2 ].Controls.OfType<DataGridView>().Single().Rows[ 0 ].Cells[ 0 ].Value);
         }
 
         [Fact]
