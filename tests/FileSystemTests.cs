@@ -30,6 +30,7 @@ namespace DvmCvsViewer.Tests
             TestFiles.Write(this.folder, "Measure_AB[2026-01-01 00-00][1].csv");
 
             Assert.Equal(ordered, this.names(this.files.getFilesFromAlias("Measure_A", this.folder)));
+            Assert.Equal(ordered, this.names(this.files.getFileNames(Path.Combine(this.folder, ordered[ 2 ]))));
         }
 
         [Fact]

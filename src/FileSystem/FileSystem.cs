@@ -372,8 +372,9 @@ namespace DvmCvsViewer.FileSystem
 			// files of the same type and alias as the reference file.
 			filename = Path.GetFileName(filename).Substring(0,index);
 			
-			// The trailing '*' also matches longer aliases that start with the same text.
-			string[] temp = Directory.GetFiles(foldername,filename + '*');
+			// The "[" anchors the match at the timestamp block, so longer aliases that start with
+			// the same text are not matched.
+			string[] temp = Directory.GetFiles(foldername,filename + "[*");
 
             // A file in the result whose name lacks the timestamp block makes the sort throw.
             temp = orderFileNames(temp);
@@ -471,8 +472,8 @@ namespace DvmCvsViewer.FileSystem
             FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
             byte[] data = new byte[fs.Length];
             // A single Read call is used, and its return value is not checked. The file must fit
-            // in an int-sized buffer.
-            fs.Read(data, 0, (int)fs.Length);
+            // in an int-sized buffer; bytes written after the buffer was sized are not read.
+            fs.Read(data, 0, data.Length);
             fs.Close();
             // ASCII turns every byte above 127 into '?'.
             string temp = Encoding.ASCII.GetString(data);
@@ -499,7 +500,7 @@ namespace DvmCvsViewer.FileSystem
             // The whole file is loaded even though only the first line is used.
             FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite);
             byte[] data = new byte[fs.Length];
-            fs.Read(data, 0, (int)fs.Length);
+            fs.Read(data, 0, data.Length);
             fs.Close();
             string temp = "";
             for (int i = 0; i < data.Length; i++)
