@@ -845,8 +845,8 @@ namespace DvmCvsViewer
 			try
 			{
 				// The outer loop checks the bound only between blocks of 30 rows, and the inner
-				// loop advances i itself. Reading row i+1 past the end throws, the catch returns
-				// 0, and success stays false.
+				// loop advances i itself. The last row brackets only its own time; reading row i
+				// past the end throws, the catch returns 0, and success stays false.
 				for(int i = start; i < _values.Length; )
 				{
 					for(int j=i+30; i<j; i++)
@@ -854,7 +854,7 @@ namespace DvmCvsViewer
 						// Both neighbours are parsed on every step, so each row's timestamp is
 						// parsed twice over a scan.
 						long tickCounter1 = ds.getDate(getTimeDate(i)).Ticks;
-						long tickCounter2 = ds.getDate(getTimeDate(i+1).ToString()).Ticks;
+						long tickCounter2 = (i + 1 < _values.Length) ? ds.getDate(getTimeDate(i+1).ToString()).Ticks : tickCounter1 + 1;
 						
 						// A date before the current row means no earlier bracket exists from here
 						// on. The search stops with success false and result 0.
