@@ -835,7 +835,7 @@ namespace DvmCvsViewer
                             new object[] { 100 / aliasNames.Count * ( i + 1 ) });
 
                         this.wait.Invoke(
-                            this.wait.lbDeleagte,
+                            this.wait.lbDelegate,
                             new object[] { "Load " + ( i + 1 ) + " of " + aliasNames.Count + " alias." });
 
 

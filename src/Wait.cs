@@ -5,7 +5,7 @@ namespace DvmCvsViewer
 {
     /// <summary>
     /// Modal progress dialog: starts Thr once it is shown and closes itself when Thr has ended.
-    /// The worker reports through pgDelegate (percent) and lbDeleagte (text) with Invoke.
+    /// The worker reports through pgDelegate (percent) and lbDelegate (text) with Invoke.
     /// </summary>
     public partial class Wait : Form
     {
@@ -13,7 +13,7 @@ namespace DvmCvsViewer
         public delegate void DelegateLabel( string text );
 
         public DelegateProgress pgDelegate;
-        public DelegateLabel lbDeleagte;
+        public DelegateLabel lbDelegate;
 
         //The work that runs while the dialog is shown
         public System.Threading.Thread Thr;
@@ -23,7 +23,7 @@ namespace DvmCvsViewer
             this.InitializeComponent();
 
             this.pgDelegate = new DelegateProgress(this.setProgress);
-            this.lbDeleagte = new DelegateLabel(this.setLabel);
+            this.lbDelegate = new DelegateLabel(this.setLabel);
         }
 
         public void setLabel( string text )
