@@ -137,11 +137,7 @@ namespace DvmCvsViewer {
 
       private float _nominalTsBitRate;
 
-      /// <summary>
-      /// This field backs InterArrivalJitter, the INTER_ARRIVAL_JITTER column; the field name and
-      /// property name differ.
-      /// </summary>
-      private float _intervalJitter;
+      private float _interArrivalJitter;
 
       private float _mdiDelayFactor;
 
@@ -153,10 +149,7 @@ namespace DvmCvsViewer {
       public float IpBitRate { get { return this._ipBitRate; } set { this._ipBitRate = value; } }
       public float TsBitRate { get { return this._tsBitRate; } set { this._tsBitRate = value; } }
       public float NominalTsBitRate { get { return this._nominalTsBitRate; } set { this._nominalTsBitRate = value; } }
-      /// <summary>
-      /// Exposes _intervalJitter under the jitter name used by the IP column order.
-      /// </summary>
-      public float InterArrivalJitter { get { return this._intervalJitter; } set { this._intervalJitter = value; } }
+      public float InterArrivalJitter { get { return this._interArrivalJitter; } set { this._interArrivalJitter = value; } }
       public float MdiDelayFactor { get { return this._mdiDelayFactor; } set { this._mdiDelayFactor = value; } }
       public float MdiMediaLossRate { get { return this._mdiMediaLossRate; } set { this._mdiMediaLossRate = value; } }
 
