@@ -288,7 +288,6 @@ namespace DvmCvsViewer
                                 ArrayList[] xValuesList = new ArrayList[arraySize];
 
                                 int curValuesList = 0;
-                                int curYValues = 0;
 
                                 valuesList[curValuesList] = new ArrayList();
                                 xValuesList[curValuesList] = new ArrayList();
@@ -325,7 +324,6 @@ namespace DvmCvsViewer
 
                                         // The date axis takes XDate values as doubles.
                                         xValuesList[curValuesList].Add((double)new ZedGraph.XDate((DateTime)timeList[k]));
-                                        curYValues++;
                                     }
                                     catch
                                     {
@@ -344,10 +342,6 @@ namespace DvmCvsViewer
                                 {
                                     if ( xValuesList[k].Count > 0 )
                                     {
-                                        ZedGraph.PointPairList list =
-                                            new ZedGraph.PointPairList((double[])xValuesList[k].ToArray(typeof(double)),
-                                                (double[])valuesList[k].ToArray(typeof(double)));
-
                                         ZedGraph.LineItem curve;
 
 
@@ -542,7 +536,6 @@ namespace DvmCvsViewer
 
                         if ( isInLogValueArray )
                         {
-                            arraySavedLineIndex = tmp;
                             // Error rows follow the grid layout: element 2 is Date/Time and
                             // element 4 is Event.
                             xValue = (double)new ZedGraph.XDate(date.getErrorDate(logValues[ this.tmp_ErrorGraphIndex ][ i ][ 2 ]));
