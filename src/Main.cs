@@ -883,7 +883,7 @@ namespace DvmCvsViewer
                         {
                             if ( j < tmp_logValues[ i ].Length )
                             {
-                                tmp_dataGrid[ i ].Rows.Add((String[])tmp_logValues[ i ][ j ]);
+                                tmp_dataGrid[ i ].Rows.Add(tmp_logValues[ i ][ j ]);
                             }
                             else
                             {

@@ -854,7 +854,7 @@ namespace DvmCvsViewer
 						// Both neighbours are parsed on every step, so each row's timestamp is
 						// parsed twice over a scan.
 						long tickCounter1 = ds.getDate(getTimeDate(i)).Ticks;
-						long tickCounter2 = (i + 1 < _values.Length) ? ds.getDate(getTimeDate(i+1).ToString()).Ticks : tickCounter1 + 1;
+						long tickCounter2 = (i + 1 < _values.Length) ? ds.getDate(getTimeDate(i+1)).Ticks : tickCounter1 + 1;
 						
 						// A date before the current row means no earlier bracket exists from here
 						// on. The search stops with success false and result 0.

@@ -485,8 +485,8 @@ namespace DvmCvsViewer.FileSystem
             // Mixed CRLF and LF endings become plain '\n' before the split. A lone '\r' stays
             // inside the line.
             string tempReplaced = temp.Replace("\r\n", "\n");
-            // "\n"[0] is the char '\n'. An empty file gives one empty line.
-            string[] lines = tempReplaced.Split("\n"[0]);
+            // An empty file gives one empty line.
+            string[] lines = tempReplaced.Split('\n');
             return lines;
         }
 
