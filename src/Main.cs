@@ -57,12 +57,12 @@ namespace DvmCvsViewer
                 {
                     folder = parameter[ 0 ];
 
-                    string folder_2nd_part = parameter[ 1 ];
+                    string aliasPrefix = parameter[ 1 ];
 
                     this.aliasNames = new ArrayList(parameter.Length - 2);
 
                     for ( int i = 0; i < ( parameter.Length - 2 ); i++ )
-                        this.aliasNames.Add(folder_2nd_part + "_" + parameter[ i + 2 ]);
+                        this.aliasNames.Add(aliasPrefix + "_" + parameter[ i + 2 ]);
                 }
                 else
                 {
@@ -424,16 +424,16 @@ namespace DvmCvsViewer
             this.logGraph.SuspendLayout();
             try
             {
-                int headerIndex = this.lsbColumn.Items.IndexOf(this.logGraph.MasterPane.PaneList[ pane ].Title.Text);
+                int listIndex = this.lsbColumn.Items.IndexOf(this.logGraph.MasterPane.PaneList[ pane ].Title.Text);
 
-                if ( headerIndex != -1 )
+                if ( listIndex != -1 )
                 {
                     // ThreadStart takes no arguments, so the worker's inputs and output go through
                     // these fields. They must be set before the thread is created.
                     this.tmp_ErrorGraphPointPairList = new ZedGraph.PointPairList();
                     this.tmp_ErrorGraphIndex = index;
                     this.tmp_ErrorGraphPane = pane;
-                    this.tmp_ErrorGraphColumn = headerIndex;
+                    this.tmp_ErrorGraphColumn = listIndex;
 
                     this.wait = new Wait();
                     this.wait.setLabel("Calculating: " + this.logGraph.MasterPane.PaneList[ pane ].Title.Text + " - " + this.aliasNames[ this.tmp_ErrorGraphIndex ].ToString());
